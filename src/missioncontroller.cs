@@ -24,7 +24,7 @@ public class missioncontroller : MonoBehaviour {
 	public void ShowAll()
 	{
 		// Index 0 is skipped here too. The bound comes from the list HideOther built.
-		for(int x = 1; x < mission.Length-1; x++)
+		for(int x = 1; x < mission.Length; x++)
 		{
 			if(missionStart[x] != null)
 				missionStart[x].gameObject.SetActive(true);

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A pedestrian's aim; Death_man only holds it.
+/// </summary>
+public class aim : MonoBehaviour {
+}
