@@ -83,7 +83,7 @@ namespace UnityEngine {
 		// Calls the message on each active and enabled behaviour that the filter lets through.
 		static void Each(string message, Func<MonoBehaviour, bool> filter) {
 			foreach (MonoBehaviour b in Behaviours(objects))
-				if (b == null ? false : b.enabled && b.gameObject.activeInHierarchy && filter(b))
+				if (b != null && b.enabled && b.gameObject.activeInHierarchy && filter(b))
 					Call(b, message);
 		}
 
