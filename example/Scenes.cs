@@ -12,7 +12,7 @@ public static class Scenes {
 		// Screen1, the main menu, has no script in this code: it loads empty.
 	}
 
-	static GameObject Obj(string name, Transform parent = null, float x = 0, float y = 0, float z = 0, bool active = true) {
+	public static GameObject Obj(string name, Transform parent = null, float x = 0, float y = 0, float z = 0, bool active = true) {
 		GameObject g = new GameObject(name);
 		g.transform.parent = parent;
 		g.transform.localPosition = new Vector3(x, y, z);
@@ -33,7 +33,7 @@ public static class Scenes {
 		return g;
 	}
 
-	static GameObject Sphere(GameObject g, float radius, bool trigger) {
+	public static GameObject Sphere(GameObject g, float radius, bool trigger) {
 		SphereCollider c = g.AddComponent<SphereCollider>();
 		c.radius = radius;
 		c.isTrigger = trigger;

@@ -43,13 +43,8 @@ static class Play {
 	public static patient[] Patients() { return Object.FindObjectsOfType<patient>(); }
 
 	public static GameObject Obj(string name, float x = 0, float z = 0, float radius = 0, string tag = "Untagged") {
-		GameObject g = new GameObject(name);
+		GameObject g = Scenes.Obj(name, null, x, 0, z);
 		g.tag = tag;
-		g.transform.position = new Vector3(x, 0, z);
-		if (radius > 0) {
-			g.AddComponent<SphereCollider>().radius = radius;
-			g.GetComponent<SphereCollider>().isTrigger = true;
-		}
-		return g;
+		return radius > 0 ? Scenes.Sphere(g, radius, true) : g;
 	}
 }

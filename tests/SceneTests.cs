@@ -41,18 +41,23 @@ public class SceneTests {
 		return gun;
 	}
 
+	// A Player-tagged object entering the gun's trigger draws one shot; the gun reloads within a second.
+	static void FiresOnceThenReloads(float z, float radius, string shot, System.Func<bool> canFire) {
+		Obj("player", 0, z, radius, "Player");
+		Input("wait 0.1");
+		Assert.Equal(1, Count(shot));
+		Assert.False(canFire());
+		Input("wait 1");
+		Assert.True(canFire());
+	}
+
 	[Fact]
 	public void TurretFiresAtThePlayerThenWaitsUntilKnockedLoose() {
 		Load("empty");
 		fireturrel gun = Turret(out Rigidbody body);
 		Input("wait 0.1");
 		Assert.NotEqual(0, gun.transform.localRotation.y);
-		Obj("player", 0, 10, 1, "Player");
-		Input("wait 0.1");
-		Assert.Equal(1, Count("grenade"));
-		Assert.False(gun.canFire);
-		Input("wait 1");
-		Assert.True(gun.canFire);
+		FiresOnceThenReloads(10, 1, "grenade", () => gun.canFire);
 		body.isKinematic = false;
 		Input("wait 0.1");
 		Assert.False(gun.canFire);
@@ -76,12 +81,7 @@ public class SceneTests {
 		Input("wait 1");
 		Assert.True(heli.transform.position.z > 0);
 		Assert.NotEqual(0, rotor.localRotation.y);
-		Obj("player", 0, 0, 5, "Player");
-		Input("wait 0.1");
-		Assert.Equal(1, Count("bullet"));
-		Assert.False(gun.canFire);
-		Input("wait 1");
-		Assert.True(gun.canFire);
+		FiresOnceThenReloads(0, 5, "bullet", () => gun.canFire);
 	}
 
 	[Fact]
