@@ -118,8 +118,7 @@ public static class Scenes {
 		cannonControl.joy1 = knob;
 		cannonControl.cam = control.my_camera;
 		cannonControl.speedRotation = 100;
-		cannonControl.view = Obj("cannon rest", car.transform, 0, 2);
-		cannonControl.view.transform.localEulerAngles = new Vector3(20, 0, 0);
+		cannonControl.view = cannon;
 		cannonControl.fx_water = Sphere(Obj("water spray", cannon.transform, 0, 0, 12, false), 3, true);
 		cannonControl.fx_water.tag = "water";
 

@@ -12,7 +12,7 @@ public class Move_player : MonoBehaviour {
 	int type;
 	public GameObject view;
 	float vSpeed;
-	Transform viewstart;
+	Quaternion viewstart;
 
 	public Cam cam;
 
@@ -26,11 +26,7 @@ public class Move_player : MonoBehaviour {
     void Start()
     {
         joystart = new Vector2(joy1.position.x, joy1.position.y);
-        viewstart = view.transform;
-        viewstart.position = view.transform.position;
-        viewstart.rotation = view.transform.rotation;
-
-        viewstart.localRotation = view.transform.localRotation;
+        viewstart = view.transform.localRotation;
     }
 
 	public void waterbutton(bool fire)
@@ -87,7 +83,7 @@ public class Move_player : MonoBehaviour {
 
 				if (joy.x==0 && joy.y == 0)
 				{
-					 transform.rotation = Quaternion.Lerp(transform.rotation, viewstart.rotation, Time.deltaTime);
+					 transform.localRotation = Quaternion.Lerp(transform.localRotation, viewstart, Time.deltaTime);
 				}
 				else
 				{

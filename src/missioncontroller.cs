@@ -23,8 +23,8 @@ public class missioncontroller : MonoBehaviour {
 	
 	public void ShowAll()
 	{
-		// Index 0 is skipped here too. The bound comes from the list HideOther built.
-		for(int x = 1; x < mission.Length; x++)
+		// Index 0 is skipped here too.
+		for(int x = 1; x < missionStart.Length; x++)
 		{
 			if(missionStart[x] != null)
 				missionStart[x].gameObject.SetActive(true);

@@ -122,6 +122,9 @@ public class Level1Tests {
 		Assert.True(cannon.localEulerAngles.y > 10);
 		Input("joystick 0 -100", "wait 2");
 		Assert.InRange(cannon.localEulerAngles.x, 15, 20);
+		Input("joystick 0 0", "wait 6");
+		Assert.InRange(cannon.localEulerAngles.x, 19.9f, 20.1f);
+		Assert.InRange(cannon.localRotation.y, -0.01f, 0.01f);
 		Input("click waterbutton true", "wait 1.1");
 		Assert.True(c.waterbarcurrent < c.waterbar);
 		Assert.Equal(1, Count("water spray"));

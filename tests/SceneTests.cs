@@ -95,8 +95,12 @@ public class SceneTests {
 			marker[i].transform.parent = markers.transform;
 			marker[i].miss = Obj("mission text").AddComponent<UnityEngine.UI.Text>();
 		}
-		PlayerController player = Obj("FPSController", 300, 0, 1).AddComponent<PlayerController>();
+		PlayerController player = Obj("FPSController", 300, -100, 1).AddComponent<PlayerController>();
 		player.missionGUI = Obj("kills").AddComponent<UnityEngine.UI.Text>();
+		// A marker that comes after the controller started, then the player walks onto marker 0.
+		Input("wait 0.02");
+		Obj("marker 3", 300, 300, 2).transform.parent = markers.transform;
+		player.transform.position = marker[0].transform.position;
 		Input("wait 0.1");
 		Assert.Equal(5, c.status);
 		Assert.True(c.mission && player.missionFlag_Kills);
