@@ -38,7 +38,7 @@ public class Death_man : MonoBehaviour {
 			// Zeroing this slot presumably lets the spawner reuse it.
 			ai_Man.res_Man.man [ai_Man.i] = 0;
 			GameObject RagDoll = (GameObject)Instantiate (BotRagDoll, transform.position, Quaternion.Euler(new Vector3(Random.Range(-5f,5f),180,Random.Range(-5f,5f))));
-			RagDoll.GetComponent<meshcganger>().ChandeMaterial(meshObj.material);
+			RagDoll.GetComponent<meshcganger>().ChangeMaterial(meshObj.material);
 		Destroy(man);
 	}
 

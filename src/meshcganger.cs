@@ -6,10 +6,10 @@ public class meshcganger : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// mat must not be empty. Setting material gives this renderer its own copy.
-		ChandeMaterial(mat[Random.Range(0,mat.Length)]);
+		ChangeMaterial(mat[Random.Range(0,mat.Length)]);
 	}
 	
-	public void ChandeMaterial(Material matr)
+	public void ChangeMaterial(Material matr)
 	{
 		meshObj.material = matr;
 	}
