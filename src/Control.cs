@@ -353,7 +353,7 @@ public class Control : MonoBehaviour {
         for (int i = 0; i < lvlprogress; i++)
         {
             currmiss = missions[UnityEngine.Random.Range(0, missions.Length)].gameObject;
-            currmiss.transform.gameObject.SetActive(true);
+            currmiss.SetActive(true);
 			if (lvlcount<3)
 			{
 				// The time bonus grows with distance: the first two missions get distance/1.5 + 15
@@ -414,7 +414,7 @@ public class Control : MonoBehaviour {
 			if (timeradd > 0)
 			{
 				timeradd -= Time.deltaTime;
-				scoretext2.color = new Color(1, 1, 1, timeradd * 1);
+				scoretext2.color = new Color(1, 1, 1, timeradd);
 			}
 			else
 			{
@@ -486,7 +486,6 @@ public class Control : MonoBehaviour {
 				s = ((int)time / 60).ToString() + ":" + ((int)time % 60).ToString() ;
 			}
 
-			timer.text = "Time: " + s;
 			timer.text = "Time: " + s;
 
 

@@ -45,7 +45,7 @@ public class Damage_car : MonoBehaviour {
 				// run has ended.
 				if (!control.Replay && !control.Quit && !control.end_menu.activeSelf) {
 					GameObject exp = (GameObject)Instantiate (Resources.Load ("Explosion", typeof(GameObject)));
-					exp.transform.position = new Vector3 (transform.position.x,transform.position.y,transform.position.z);
+					exp.transform.position = transform.position;
 					control.Pause = true;
 					Time.timeScale = 0;
 					control.end_menu.SetActive (true);
@@ -66,7 +66,7 @@ public class Damage_car : MonoBehaviour {
 
             health = 0;
             GameObject exp = (GameObject)Instantiate(Resources.Load("Explosion", typeof(GameObject)));
-            exp.transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            exp.transform.position = transform.position;
             control.Pause = true;
             Time.timeScale = 0;
             control.end_menu.SetActive(true);

@@ -30,10 +30,10 @@ public class Death_man : MonoBehaviour {
 	void DeathAction(){
 		if (woman) {
 			GameObject Woman = (GameObject)Instantiate (Resources.Load ("Blood_woman", typeof(GameObject)));
-			Woman.transform.position = new Vector3 (transform.position.x,transform.position.y+(float)0.8,transform.position.z);
+			Woman.transform.position = new Vector3 (transform.position.x,transform.position.y+0.8f,transform.position.z);
 		} else {
 			GameObject Man = (GameObject)Instantiate (Resources.Load ("Blood_man", typeof(GameObject)));
-			Man.transform.position = new Vector3 (transform.position.x,transform.position.y+(float)0.8,transform.position.z);
+			Man.transform.position = new Vector3 (transform.position.x,transform.position.y+0.8f,transform.position.z);
 		}
 			// Zeroing this slot presumably lets the spawner reuse it.
 			ai_Man.res_Man.man [ai_Man.i] = 0;

@@ -12,7 +12,7 @@ public class Death_player : MonoBehaviour {
 		if (other.name == "Water" || other.name == "Car_player1") {
 
 			GameObject Man = (GameObject)Instantiate (Resources.Load ("Blood_man", typeof(GameObject)));
-			Man.transform.position = new Vector3 (transform.position.x,transform.position.y+(float)0.8,transform.position.z);
+			Man.transform.position = new Vector3 (transform.position.x,transform.position.y+0.8f,transform.position.z);
 		}
 	}
 }
