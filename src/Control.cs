@@ -515,8 +515,8 @@ public class Control : MonoBehaviour {
 			}
 
 			if (time > 0){
-			// lvlprogress reaching 0 means all patients for this mission are served, and
-			// presumably patient scripts lower it.
+			// lvlprogress reaching 0 means this mission's patients are delivered and fires put out;
+			// hospital and firebar lower it.
 			if (lvlprogress <= 0) {
 				int currLvl = lvlcount / 5 + 1;
 				lvlcount++;
@@ -580,8 +580,7 @@ public class Control : MonoBehaviour {
     }
 
 	/// <summary>
-	/// Escalates bot spawning by status 1–5 from aggression and bot counts, and is not called from
-	/// the shown code.
+	/// Escalates bot spawning by status 1–5 from aggression and bot counts. Nothing calls it.
 	/// </summary>
 	void UpdateS () {
 		if (!Pause) {

@@ -35,7 +35,7 @@ public class Death_man : MonoBehaviour {
 			GameObject Man = (GameObject)Instantiate (Resources.Load ("Blood_man", typeof(GameObject)));
 			Man.transform.position = new Vector3 (transform.position.x,transform.position.y+0.8f,transform.position.z);
 		}
-			// Zeroing this slot presumably lets the spawner reuse it.
+			// Zeroing this slot lets Res_Man spawn a new pedestrian in it.
 			ai_Man.res_Man.man [ai_Man.i] = 0;
 			GameObject RagDoll = (GameObject)Instantiate (BotRagDoll, transform.position, Quaternion.Euler(new Vector3(Random.Range(-5f,5f),180,Random.Range(-5f,5f))));
 			RagDoll.GetComponent<meshcganger>().ChangeMaterial(meshObj.material);
