@@ -62,7 +62,7 @@ public static class Scenes {
 		control.scoretext3.transform.parent = control.pause_menu.transform;
 		control._TUTOR = Obj("tutorial");
 		control.Tutotial = new GameObject[8];
-		for (int i = 0; i < 8; i++) {
+		for (int i = 0; i < control.Tutotial.Length; i++) {
 			control.Tutotial[i] = Menu("tutorial popup " + i);
 			control.Tutotial[i].transform.parent = control._TUTOR.transform;
 		}
@@ -153,7 +153,7 @@ public static class Scenes {
 		Obj("game controller", null, 0, 0, -50).AddComponent<GameController>().bot = Engine.Prefab(Obj("bot"));
 		stars wanted = Obj("stars").AddComponent<stars>();
 		wanted.star = new GameObject[5];
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < wanted.star.Length; i++)
 			wanted.star[i] = Obj("star " + i, wanted.transform);
 	}
 
@@ -162,7 +162,7 @@ public static class Scenes {
 		shop.spent = new[] { 100, 150, 200 };
 		shop.sliders = new Slider[3];
 		shop.spentT = new Text[3];
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < shop.sliders.Length; i++) {
 			shop.sliders[i] = Obj("upgrade " + i).AddComponent<Slider>();
 			shop.spentT[i] = Label("price " + i);
 		}

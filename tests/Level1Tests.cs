@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// Jobs 1-19: Level1 as the example host builds it, played through the player's inputs.
+// Level1 as the example host builds it, played through the player's inputs.
 public class Level1Tests {
 	[Fact]
 	public void SessionStartsFromTheSavedUpgradesAndLevel() {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// Job 20 in the shop that the example host builds; jobs 21-25 in the smallest scenes that hold them.
+// The shop that the example host builds, and the other scripts in the smallest scenes that hold them.
 public class SceneTests {
 	[Fact]
 	public void ShopSellsUpgradesThatLevel1Uses() {
